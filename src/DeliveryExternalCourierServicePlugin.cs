@@ -151,6 +151,10 @@ namespace Resto.Front.Api.DeliveryExternalCourierService
             // below is whatever the block or the window left in SelectedDeliveryOffer.
             Application.Current.Dispatcher.Invoke(() =>
             {
+                // The view model is shared, so each request starts from Default: a failed request
+                // must not hand back the result of an earlier order.
+                ((MainWindowViewModel)this.mainViewModel.Value).SelectedDeliveryOffer = new DeliveryOfferChooserDialogResult(ChooserDialogResult.DefaultDialogResult);
+
                 // With no matching id, FirstOrDefault yields the default tuple. An inactive
                 // service (Item3 false) is also treated as not configured.
                 var serviceTuple = this.services.FirstOrDefault(service => service.Item1 == arg.Id);
