@@ -168,7 +168,7 @@ namespace Resto.Front.Api.DeliveryExternalCourierService.ViewModel
                 ? regularDeliveryOffer
                 : new DeliveryOfferModel(regularOfferItem.OfferId,
                                          DeliveryOfferType.Express,
-                                         isNotSetMaxDeliveryCost || offer.MaxDeliveryCost > regularOfferItem.Price,
+                                         isNotSetMaxDeliveryCost || offer.MaxDeliveryCost >= regularOfferItem.Price,
                                          regularOfferItem.Price,
                                          regularOfferItem.Currency,
                                          unavailableExplanation: isNotSetMaxDeliveryCost || offer.MaxDeliveryCost >= regularOfferItem.Price ? null : maxDeliveryCostIsExceededWarning,
@@ -183,7 +183,7 @@ namespace Resto.Front.Api.DeliveryExternalCourierService.ViewModel
                 ? delayedDeliveryOffer
                 : new DeliveryOfferModel(delayedOfferItem.OfferId,
                                          DeliveryOfferType.Express_30min_longer,
-                                         isNotSetMaxDeliveryCost || offer.MaxDeliveryCost > delayedOfferItem.Price,
+                                         isNotSetMaxDeliveryCost || offer.MaxDeliveryCost >= delayedOfferItem.Price,
                                          delayedOfferItem.Price,
                                          delayedOfferItem.Currency,
                                          "30",
