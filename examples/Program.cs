@@ -37,11 +37,10 @@ namespace HostExample
             using (new DeliveryExternalCourierServicePlugin())
             {
                 // The plug-in loads its first list 60 seconds after start.
-                var services = PluginContext.Operations.GetServices();
-                while (services.Length == 0)
+                (Guid, string, bool, byte[], string)[] services;
+                while ((services = PluginContext.Operations.GetServices()).Length == 0)
                 {
                     Thread.Sleep(TimeSpan.FromSeconds(1));
-                    services = PluginContext.Operations.GetServices();
                 }
 
                 foreach (var (id, name, isActive, _, _) in services)
