@@ -268,8 +268,9 @@ namespace Resto.Front.Api.DeliveryExternalCourierService
                 return;
             }
 
-            // Rebuilt on every successful load. If no ECS matches, the list stays empty.
-            this.services = [];
+            // Rebuilt on every successful load and assigned once below, so readers never see an
+            // empty list in between. If no ECS matches, the list stays empty.
+            (Guid, string, bool, byte[], string)[] services = [];
             // An empty list counts as a failure here, so a failed call right after it will not
             // warn.
             if (response.EcsInfo.Length == 0)
@@ -284,12 +285,13 @@ namespace Resto.Front.Api.DeliveryExternalCourierService
             {
                 // The display name drops the "EcsSystem" suffix from the type name, so
                 // "FooEcsSystem" becomes "Foo".
-                this.services = [
+                services = [
                     (yandexEcsSystem.Id, yandexEcsSystem.GetType().Name.Replace("EcsSystem", string.Empty), yandexEcsSystem.IsActive, DeliveryExternalCourierServicePlugin.GetResourceBytes("Resto.Front.Api.DeliveryExternalCourierService.Resources.LogoYandexEcsDark.png"), ""),
                 ];
             }
 
-            foreach (var service in this.services)
+            this.services = services;
+            foreach (var service in services)
             {
                 this.log.Value.Info($"Plugin received ECS: (serviceId = {service.Item1}, serviceName = {service.Item2}). ");
             }
