@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// J4: the offers that the chooser window gets from the cloud's answer, and the delivery point
+    /// The offers that the chooser window gets from the cloud's answer, and the delivery point
     /// that the request carries.
     /// </summary>
     public class DeliveryOfferTests

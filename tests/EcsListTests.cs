@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// J2: the GetEcsList answer as the plug-in's own parser reads it. The plug-in's constructor
+    /// The GetEcsList answer as the plug-in's own parser reads it. The plug-in's constructor
     /// starts WPF, which doesn't run here, so the parser is called on an instance made without it.
     /// </summary>
     public class EcsListTests

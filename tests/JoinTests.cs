@@ -7,8 +7,8 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// J5's joins: the offer callback and the chooser window share the view model through the
-    /// container, and the window finds its template through the resolver.
+    /// The joins behind an offer request: the offer callback and the chooser window share the view
+    /// model through the container, and the window finds its template through the resolver.
     /// </summary>
     public class JoinTests
     {
