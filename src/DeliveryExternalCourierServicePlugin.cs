@@ -36,7 +36,7 @@ namespace Resto.Front.Api.DeliveryExternalCourierService
         /// minutes and so on. Until then the provider list is empty.
         /// </summary>
         private static readonly TimeSpan IntervalBetweenUpdates = TimeSpan.FromMinutes(10);
-        private static readonly TimeSpan UpdateFrequency = TimeSpan.FromSeconds(60);
+        private static readonly TimeSpan FirstUpdateDelay = TimeSpan.FromSeconds(60);
 
         private readonly CloudApiClient cloudApiClient;
         /// <summary>
@@ -87,7 +87,7 @@ namespace Resto.Front.Api.DeliveryExternalCourierService
                 this.GetOfferCallback);
 
             // The timer fires on a thread-pool thread, so LoadServices runs off the UI thread.
-            IDisposable d = Observable.Timer(DeliveryExternalCourierServicePlugin.UpdateFrequency, DeliveryExternalCourierServicePlugin.IntervalBetweenUpdates)
+            IDisposable d = Observable.Timer(DeliveryExternalCourierServicePlugin.FirstUpdateDelay, DeliveryExternalCourierServicePlugin.IntervalBetweenUpdates)
                 .Subscribe(_ => this.LoadServices());
 
             this.subscriptions.Add(d);
