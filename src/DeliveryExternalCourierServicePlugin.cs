@@ -10,6 +10,7 @@ using System.Linq.Expressions;
 using System.Reactive.Linq;
 using System.Reactive;
 using Resto.Front.Api.DeliveryExternalCourierService.Converters;
+using Resto.Front.Api.DeliveryExternalCourierService.Core.SimpleIoC;
 using Resto.Front.Api.DeliveryExternalCourierService.Helpers;
 using Resto.Front.Api.DeliveryExternalCourierService.Interfaces;
 using Resto.Front.Api.DeliveryExternalCourierService.Resources;
@@ -45,9 +46,9 @@ namespace Resto.Front.Api.DeliveryExternalCourierService
         /// </summary>
         private bool shouldShowReconnectMessage;
 
-        private readonly Lazy<IWindowsShower> windowsShower = new Lazy<IWindowsShower>(() => Core.SimpleIoC.ContainerExtensions.Resolve<IWindowsShower>(Core.SimpleIoC.ContainerService.Instance));
-        private readonly Lazy<ViewModelBase<IMainWindowViewModel>> mainViewModel = new Lazy<ViewModelBase<IMainWindowViewModel>>(() => Core.SimpleIoC.ContainerExtensions.Resolve<ViewModelBase<IMainWindowViewModel>>(Core.SimpleIoC.ContainerService.Instance));
-        private readonly Lazy<ILogDeliveryExternalCourierServicePlugin> log = new Lazy<ILogDeliveryExternalCourierServicePlugin>(() => Core.SimpleIoC.ContainerExtensions.Resolve<ILogDeliveryExternalCourierServicePlugin>(Core.SimpleIoC.ContainerService.Instance));
+        private readonly Lazy<IWindowsShower> windowsShower = new Lazy<IWindowsShower>(() => ContainerService.Instance.Resolve<IWindowsShower>());
+        private readonly Lazy<ViewModelBase<IMainWindowViewModel>> mainViewModel = new Lazy<ViewModelBase<IMainWindowViewModel>>(() => ContainerService.Instance.Resolve<ViewModelBase<IMainWindowViewModel>>());
+        private readonly Lazy<ILogDeliveryExternalCourierServicePlugin> log = new Lazy<ILogDeliveryExternalCourierServicePlugin>(() => ContainerService.Instance.Resolve<ILogDeliveryExternalCourierServicePlugin>());
 
         private readonly CompositeDisposable subscriptions = new CompositeDisposable();
         private iikoTransport.EmployeesService.Contracts.FrontPlugin.BaseEcsSystem[] baseEcsSystems = [];
@@ -71,11 +72,11 @@ namespace Resto.Front.Api.DeliveryExternalCourierService
 
             // These registrations must run before any of the Lazy fields above is read. As
             // singletons, the callback and the chooser window share one view model instance.
-            Core.SimpleIoC.ContainerExtensions.Register<ViewModelBase<IMainWindowViewModel>>(Core.SimpleIoC.ContainerService.Instance, () => new MainWindowViewModel()).AsSingleton();
-            Core.SimpleIoC.ContainerExtensions.Register<IViewModelInterfaceResolver>(Core.SimpleIoC.ContainerService.Instance, () => new ViewModel.ViewModelInterfaceResolver()).AsSingleton();
-            Core.SimpleIoC.ContainerExtensions.Register<IWindowsShower>(Core.SimpleIoC.ContainerService.Instance, () => new WindowsShower()).AsSingleton();
-            Core.SimpleIoC.ContainerExtensions.Register<ILogDeliveryExternalCourierServicePlugin>(Core.SimpleIoC.ContainerService.Instance, () => new LogWrapper(PluginContext.Log)).AsSingleton();
-            Core.SimpleIoC.ContainerExtensions.Register<IWindowResourceHelper>(Core.SimpleIoC.ContainerService.Instance, () => new WindowResourceHelper()).AsSingleton();
+            ContainerService.Instance.Register<ViewModelBase<IMainWindowViewModel>>(() => new MainWindowViewModel()).AsSingleton();
+            ContainerService.Instance.Register<IViewModelInterfaceResolver>(() => new ViewModel.ViewModelInterfaceResolver()).AsSingleton();
+            ContainerService.Instance.Register<IWindowsShower>(() => new WindowsShower()).AsSingleton();
+            ContainerService.Instance.Register<ILogDeliveryExternalCourierServicePlugin>(() => new LogWrapper(PluginContext.Log)).AsSingleton();
+            ContainerService.Instance.Register<IWindowResourceHelper>(() => new WindowResourceHelper()).AsSingleton();
 
             // Started before the provider is registered, because GetOfferCallback and Dispose both
             // use Application.Current.
