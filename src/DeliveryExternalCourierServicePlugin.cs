@@ -88,10 +88,8 @@ namespace Resto.Front.Api.DeliveryExternalCourierService
                 this.GetOfferCallback);
 
             // The timer fires on a thread-pool thread, so LoadServices runs off the UI thread.
-            IDisposable d = Observable.Timer(DeliveryExternalCourierServicePlugin.FirstUpdateDelay, DeliveryExternalCourierServicePlugin.IntervalBetweenUpdates)
-                .Subscribe(_ => this.LoadServices());
-
-            this.subscriptions.Add(d);
+            this.subscriptions.Add(Observable.Timer(DeliveryExternalCourierServicePlugin.FirstUpdateDelay, DeliveryExternalCourierServicePlugin.IntervalBetweenUpdates)
+                .Subscribe(_ => this.LoadServices()));
         }
 
         private static void InitializeUiDispatcher(CultureInfo uiCulture)
