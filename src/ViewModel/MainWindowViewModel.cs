@@ -154,8 +154,8 @@ namespace Resto.Front.Api.DeliveryExternalCourierService.ViewModel
 
             // Items are matched on both taxi class and description, because the delayed tariff
             // differs only in description.
-            var regularOfferItem = offer.Items.FirstOrDefault(offer => offer.TaxiClass == "express" && offer.Description == "express");
-            var delayedOfferItem = offer.Items.FirstOrDefault(offer => offer.TaxiClass == "express" && offer.Description == "express_30min_longer");
+            var regularOfferItem = offer.Items.FirstOrDefault(item => item.TaxiClass == "express" && item.Description == "express");
+            var delayedOfferItem = offer.Items.FirstOrDefault(item => item.TaxiClass == "express" && item.Description == "express_30min_longer");
 
             var maxDeliveryCostIsExceededWarning = DeliveryExternalCourierServiceLocalResources.MaxDeliveryCostIsExceededWarning;
             var tariffIsSlowWarning = string.Format(DeliveryExternalCourierServiceLocalResources.TariffIsSlowWarning, "30");
