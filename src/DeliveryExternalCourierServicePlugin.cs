@@ -165,7 +165,7 @@ namespace Resto.Front.Api.DeliveryExternalCourierService
                         DeliveryExternalCourierServiceLocalResources.IntegrationIsNotConfiguredCaption,
                         DeliveryExternalCourierServiceLocalResources.IntegrationIsNotConfiguredMessage,
                         null);
-                    ((MainWindowViewModel)this.mainViewModel.Value).SelectedDeliveryOffer = new DeliveryOfferChooserDialogResult(ChooserDialogResult.Cancel, null);
+                    ((MainWindowViewModel)this.mainViewModel.Value).SelectedDeliveryOffer = new DeliveryOfferChooserDialogResult(ChooserDialogResult.CancelDialogResult, null);
                     return;
                 }
 
@@ -173,7 +173,7 @@ namespace Resto.Front.Api.DeliveryExternalCourierService
                 // call and no window.
                 if (baseEcsSystem.EcsMode == iikoTransport.EmployeesService.Contracts.FrontPlugin.EcsMode.NotificationOnly)
                 {
-                    ((MainWindowViewModel)this.mainViewModel.Value).SelectedDeliveryOffer = new DeliveryOfferChooserDialogResult(ChooserDialogResult.Ok, null);
+                    ((MainWindowViewModel)this.mainViewModel.Value).SelectedDeliveryOffer = new DeliveryOfferChooserDialogResult(ChooserDialogResult.OkDialogResult, null);
                     return;
                 }
 

@@ -19,12 +19,9 @@ namespace Resto.Front.Api.Data.Brd
 
     public enum ChooserDialogResult
     {
-        Default,
-        Ok,
-        Cancel,
-        DefaultDialogResult = Default,
-        OkDialogResult = Ok,
-        CancelDialogResult = Cancel,
+        DefaultDialogResult,
+        OkDialogResult,
+        CancelDialogResult,
     }
 
     /// <summary>
