@@ -27,7 +27,7 @@ namespace Tests
             ContainerService.Instance.Register(() => { made++; return new Singleton(); }).AsSingleton();
             Assert.Equal(0, made);
 
-            Assert.Same(ContainerService.Instance.Resolve<Singleton>(), ContainerExtensions.Resolve<Singleton>(ContainerService.Instance));
+            Assert.Same(ContainerService.Instance.Resolve<Singleton>(), ContainerService.Instance.Resolve<Singleton>());
             Assert.Equal(1, made);
         }
 
